@@ -46,12 +46,12 @@ public static class Player {
 		} else if (target == null) {
 			Console.WriteLine("no object " + name);
 		} else if (verb == "send") {
-			// What a GUI button does: it calls a public method of one of the object's scripts.
+			// What a GUI button does: in a frame, it calls a public method of one of the object's scripts.
 			MonoBehaviour script = target.GetComponents<MonoBehaviour>().FirstOrDefault(s => s.GetType().GetMethod(method, Type.EmptyTypes) != null);
 			if (script == null) {
 				Console.WriteLine("no method " + method + " on " + name);
 			} else {
-				script.GetType().GetMethod(method, Type.EmptyTypes).Invoke(script, null);
+				Object.Frame(Build, () => script.GetType().GetMethod(method, Type.EmptyTypes).Invoke(script, null));
 			}
 		} else {
 			// A finger tap is a touch that begins at the object's screen point, and the mouse press
@@ -123,7 +123,7 @@ public static class Player {
 			play.objStageLine = Make("StageLine", -2.5f, 4.0f, 1.0f, play.objGUIGame, false);
 			play.tfGOHighScore = Text("GOHighScore", 0.0f, 1.0f, play.objGUIGameOver, "");
 			play.tfGOPlayerScore = Text("GOPlayerScore", 0.0f, -1.0f, play.objGUIGameOver, "");
-			Toggle("Vibration", 0.0f, 0.0f, false, play.objGUIPause);
+			Toggle("Vibration", 0.0f, -4.5f, false, play.objGUIPause);
 
 			play.showText = FloatingText("ShowText", 0.5f);
 			play.showStageText = FloatingText("ShowStageText", 1.0f);
@@ -179,6 +179,7 @@ public static class Player {
 		toggle.swEnabled = swEnabled;
 		toggle.mtlEnabledOn = new Material { name = "EnabledOn" };
 		toggle.mtlEnabledOff = new Material { name = "EnabledOff" };
+		toggle.renderer.material = swEnabled ? toggle.mtlEnabledOn : toggle.mtlEnabledOff;
 	}
 
 	/// <summary>A spawned item's prefab, with its own timer.</summary>

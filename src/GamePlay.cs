@@ -173,6 +173,11 @@ public class GamePlay : MonoBehaviour {
 			}
 		}
 
+		// A phone turns each touch into a mouse press as well, so the mouse counts only alone.
+		if (Input.touchCount == 0 && Input.GetMouseButtonDown (0)) {
+			OnClick();
+		}
+
 		if (!swPause) {
 			// During a bonus stage or the five second stage intro the normal spawns, storms and
 			// stage clock all stand still.
@@ -721,7 +726,7 @@ public class GamePlay : MonoBehaviour {
 	}
 
 	public void OnGameRestart () {
-
+		Application.LoadLevel(Application.loadedLevelName);
 	}
 
 	void OnShowGameOver () {

@@ -41,10 +41,10 @@ namespace UnityEngine {
 		}
 
 		/// <summary>
-		/// The host's call: one frame of Time.deltaTime. Awake, Start and Update on the active
-		/// behaviours, then what was destroyed or loaded, then the input of the frame is over.
+		/// The host's call: one frame of Time.deltaTime. Awake and Start on the active behaviours,
+		/// then the GUI's events, Update, what was destroyed or loaded, and the frame's input is over.
 		/// </summary>
-		public static void Frame (Action<string> buildScene) {
+		public static void Frame (Action<string> buildScene, Action events = null) {
 			MonoBehaviour[] behaviours = GameObject.scene.Where(o => o.activeInHierarchy)
 				.SelectMany(o => o.components.OfType<MonoBehaviour>()).ToArray();
 			foreach (MonoBehaviour behaviour in behaviours.Where(b => !b.awoken)) {
@@ -55,6 +55,7 @@ namespace UnityEngine {
 				behaviour.started = true;
 				Call(behaviour, "Start");
 			}
+			events?.Invoke();
 			foreach (MonoBehaviour behaviour in behaviours) {
 				if (behaviour.gameObject.activeInHierarchy) {
 					Call(behaviour, "Update");
