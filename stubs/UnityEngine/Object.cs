@@ -62,15 +62,8 @@ namespace UnityEngine {
 				}
 			}
 			clock += Time.deltaTime;
-			var due = destroyed.Where(d => d.time <= clock).ToArray();
+			GameObject.scene.RemoveAll(o => destroyed.Any(d => d.obj == o && d.time <= clock));
 			destroyed.RemoveAll(d => d.time <= clock);
-			foreach (var (obj, time) in due) {
-				if (obj is Component component) {
-					component.gameObject.components.Remove(component);
-				} else {
-					GameObject.scene.Remove((GameObject)obj);
-				}
-			}
 			Application.EndFrame(buildScene);
 			Input.touches = new Touch[0];
 			Input.mouseButtonDown = false;
