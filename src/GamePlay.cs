@@ -120,7 +120,7 @@ public class GamePlay : MonoBehaviour {
 		num = Mathf.Min (2, Input.touchCount);
 		for (int stouch = 0; stouch < num; stouch++) {
 			
-			if (Input.touches[stouch].phase == TouchPhase.Began) {
+			if (!swPause && Input.touches[stouch].phase == TouchPhase.Began) {
 				RaycastHit hitT;
 				
 				Ray ray = Camera.main.ScreenPointToRay (Input.touches[stouch].position);
@@ -174,7 +174,7 @@ public class GamePlay : MonoBehaviour {
 		}
 
 		// A phone turns each touch into a mouse press as well, so the mouse counts only alone.
-		if (Input.touchCount == 0 && Input.GetMouseButtonDown (0)) {
+		if (!swPause && Input.touchCount == 0 && Input.GetMouseButtonDown (0)) {
 			OnClick();
 		}
 
@@ -268,9 +268,9 @@ public class GamePlay : MonoBehaviour {
 			}
 
 			if (tempScorePlayer < scorePlayer) {
-				// The shown score climbs by a twentieth of a pumpkin's worth per frame; at stage 3
-				// that is 3*50/10 = 15 per frame toward 150 per hit.
-				tempScorePlayer += namberStage*50/10;
+				// The shown score climbs by a tenth of a pumpkin's worth per frame, up to the score;
+				// at stage 3 that is 3*50/10 = 15 per frame toward 150 per hit.
+				tempScorePlayer = Mathf.Min(tempScorePlayer + namberStage*50/10, scorePlayer);
 				tfPlayerScore.text = "SCORE " + tempScorePlayer.ToString("#,0");
 			}
 
@@ -436,9 +436,11 @@ public class GamePlay : MonoBehaviour {
 	void OnFreezeBalls () {
 		GameObject[] createdObject = GameObject.FindGameObjectsWithTag("Ball");
 		for (int i = 0; i < createdObject.Length; i++) {
-			// The name suffix makes later taps go to OnHitToBallInFreeze; defrosting leaves the
-			// name as it is.
-			createdObject[i].name = createdObject[i].name + "InFreeze";
+			// The name suffix, added once, makes later taps go to OnHitToBallInFreeze; defrosting
+			// leaves the name as it is.
+			if (!createdObject[i].name.EndsWith("InFreeze")) {
+				createdObject[i].name = createdObject[i].name + "InFreeze";
+			}
 			createdObject[i].renderer.material = mtlFreeze;
 			createdObject[i].GetComponent<Ball>().swEnabled = false;
 		}
@@ -468,9 +470,9 @@ public class GamePlay : MonoBehaviour {
 		scrGameSound.gameSoundMiss.Play();
 
 		ballsPlayer--;
-		// Game over triggers only when lives fall to zero; further misses in the same frame can
+		// Game over triggers once, when lives fall to zero; further misses in the same frame
 		// push the count below zero.
-		if (ballsPlayer <= 0) {
+		if (ballsPlayer == 0) {
 			swPause = true;
 
 			tfBallsPlayer.text = ballsPlayer.ToString();
@@ -685,14 +687,15 @@ public class GamePlay : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Pumpkins come back on resume, but bonus items are hidden and disabled.
+	/// Pumpkins come back on resume, still held while a freeze runs, but bonus items are hidden and
+	/// disabled.
 	/// </summary>
 	void OnVisibleBalls () {
 		GameObject[] createdObject = GameObject.FindGameObjectsWithTag("Ball");
 		for (int i = 0; i < createdObject.Length; i++) {
 			createdObject[i].renderer.enabled = true;	
 			createdObject[i].collider.enabled = true;
-			createdObject[i].GetComponent<Ball>().swEnabled = true;
+			createdObject[i].GetComponent<Ball>().swEnabled = !swFreeze;
 		}
 
 		GameObject[] bonus = GameObject.FindGameObjectsWithTag("Bonus");

@@ -71,16 +71,18 @@ public class Switch : MonoBehaviour {
 			}
 		}
 		
-		// Mutes both sound sources, so miss sounds follow the same setting.
+		// Mutes every sound effect source, so miss, freeze and +5 sounds follow the same setting.
 		if(nameButton == "Sound") {
 			if(swEnabled) {
 				scrGameSound.gameSound.mute = true;
 				scrGameSound.gameSoundMiss.mute = true;
+				scrGameSound.gameSoundFreeze.mute = true;
 				renderer.material = mtlEnabledOff;
 				swEnabled = false;
 			} else {
 				scrGameSound.gameSound.mute = false;
 				scrGameSound.gameSoundMiss.mute = false;
+				scrGameSound.gameSoundFreeze.mute = false;
 				renderer.material = mtlEnabledOn;
 				swEnabled = true;
 			}

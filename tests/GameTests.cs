@@ -116,6 +116,7 @@ public class GameTests {
 		string frozen = Session.Type("tap PumpkinFreeze", "wait 2.5", "show");
 		string hit = Session.Type("tap PumpkinInFreeze", "show");
 		string thawed = Session.Type("wait 0.5", "show");
+		string again = Session.Type("send GamePlay OnGeneratioFreeze", "tap PumpkinFreeze", "show");
 
 		Assert.StartsWith("sound soundFreeze\n", frozen);
 		Assert.DoesNotContain("gameSoundMiss", frozen);
@@ -126,6 +127,8 @@ public class GameTests {
 		Assert.Contains("ParticleFreeze(Clone)", hit);
 		Assert.Equal(pumpkins - 1, Count(thawed, @"\nPumpkinInFreeze \S+ \S+ \S+ material Ball"));
 		Assert.Contains("\nPumpkin ", thawed);
+		Assert.Matches(@"\nPumpkinInFreeze \S+ \S+ \S+ material Freeze", again);
+		Assert.DoesNotContain("InFreezeInFreeze", again);
 	}
 
 	[Fact]

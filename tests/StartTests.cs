@@ -57,7 +57,7 @@ public class StartTests {
 		Assert.DoesNotContain("soundBall", output);
 		Assert.Contains("Music (-1.5, -4.5, 0.0) material EnabledOff", output);
 		Assert.Contains("Sound (1.5, -4.5, 0.0) material EnabledOff", output);
-		Assert.True(sound.gameMusic.mute && sound.gameSound.mute && sound.gameSoundMiss.mute);
+		Assert.True(sound.gameMusic.mute && sound.gameSound.mute && sound.gameSoundMiss.mute && sound.gameSoundFreeze.mute);
 		Session.Type("tap Music");
 		Assert.False(sound.gameMusic.mute);
 		Assert.Equal("EnabledOn", GameObject.Find("Music").renderer.material.name);
