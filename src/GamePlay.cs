@@ -197,8 +197,7 @@ public class GamePlay : MonoBehaviour {
 						timeStorm = 2.5f;
 
 						// After a storm the next one is scheduled 25 to 49 seconds later.
-						int	rndStorm = UnityEngine.Random.Range(25, 50);
-						timeCreateStorm = rndStorm;
+						timeCreateStorm = UnityEngine.Random.Range(25, 50);
 					}
 				}
 
@@ -526,8 +525,7 @@ public class GamePlay : MonoBehaviour {
 	void OnExplosionBomb () {
 		GameObject[] createdObject = GameObject.FindGameObjectsWithTag("Ball");
 		for (int i = 0; i < createdObject.Length; i++) {
-			GameObject gob = Instantiate(objParticleBall, createdObject[i].transform.position, Quaternion.identity) as GameObject;
-			Destroy(gob,1.0f);
+			Destroy(Instantiate(objParticleBall, createdObject[i].transform.position, Quaternion.identity),1.0f);
 			Destroy(createdObject[i]);
 		}
 	}
@@ -543,8 +541,7 @@ public class GamePlay : MonoBehaviour {
 
 			scaleX = 4.95f/timeBonusStage;
 			objStageLine.transform.localScale = new Vector3(0.0f,0.16f,1.0f);
-			string text = "BONUSE STAGE";
-			OnShowStage(text);
+			OnShowStage("BONUSE STAGE");
 
 			swBonusStage = true;
 			tfNamberStage.text = "BONUSE STAGE " + namberStage.ToString();
@@ -561,8 +558,7 @@ public class GamePlay : MonoBehaviour {
 			timeStage += 15.0f;
 			scaleX = 4.95f/timeStage;
 			objStageLine.transform.localScale = new Vector3(0.0f,0.16f,1.0f);
-			string text = "STAGE " + namberStage.ToString();
-			OnShowStage(text);
+			OnShowStage("STAGE " + namberStage.ToString());
 
 		}
 	}
@@ -659,8 +655,7 @@ public class GamePlay : MonoBehaviour {
 	}
 
 	void OnShowParticle (GameObject objParticle, Vector3 pos) {
-		GameObject gob = Instantiate(objParticle, pos, Quaternion.identity) as GameObject;
-		Destroy(gob,1.0f);		
+		Destroy(Instantiate(objParticle, pos, Quaternion.identity),1.0f);
 	}
 
 	void OnShowText (Vector3 pos, string text, int size, Color color) {

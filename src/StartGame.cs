@@ -30,8 +30,7 @@ public class StartGame : MonoBehaviour {
 
 		// Shows 0 when no high score has been saved yet. "#,0" adds group separators, e.g. 12345
 		// becomes "12,345".
-		int i = PlayerPrefs.GetInt ("Highscore");
-		tf_HighScore.text = "HIGH SCORE " + i.ToString ("#,0");
+		tf_HighScore.text = "HIGH SCORE " + PlayerPrefs.GetInt ("Highscore").ToString ("#,0");
 	}
 	
 	// Update is called once per frame
@@ -68,9 +67,8 @@ public class StartGame : MonoBehaviour {
 				// Removing the button means a second tap cannot hit it again during the delay.
 				Destroy(hit.collider.gameObject);
 
-				GameObject g = Instantiate(objParticleBall,new Vector3(0.0f,0.0f,0.0f),Quaternion.identity) as GameObject;
 				// The effect is removed after 1 second, before the 1.1 second delay ends.
-				Destroy(g,1.0f);
+				Destroy(Instantiate(objParticleBall,new Vector3(0.0f,0.0f,0.0f),Quaternion.identity),1.0f);
 
 				swTimePing = true;
 			}
