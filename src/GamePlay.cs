@@ -211,7 +211,7 @@ public class GamePlay : MonoBehaviour {
 				if (ballsPlayer < 4) {
 					tfBallsPlayer.color = new Color32(250, 0, 0, 255);
 				} else {
-					tfBallsPlayer.color = new Color32(255, 255, 255, 255);
+					tfBallsPlayer.color = Color.white;
 				}
 				tfBallsPlayer.text = ballsPlayer.ToString();
 
@@ -398,7 +398,7 @@ public class GamePlay : MonoBehaviour {
 		int bonusScore = namberStage*500;
 		scorePlayer += bonusScore;
 
-		OnShowText(pos,"+" + bonusScore.ToString(),36,new Color32(255,255,255,255));
+		OnShowText(pos,"+" + bonusScore.ToString(),36,Color.white);
 		OnShowParticle(objParticleDuck,pos);
 		Destroy(bonusBall);
 	}
@@ -415,7 +415,7 @@ public class GamePlay : MonoBehaviour {
 
 		scorePlayer += bonusScore;
 
-		OnShowText(pos,"+" + bonusScore.ToString(),36,new Color32(255,255,255,255));
+		OnShowText(pos,"+" + bonusScore.ToString(),36,Color.white);
 		OnShowParticle(objParticleDuck,pos);
 		Destroy(bonusBall);
 	}
@@ -491,7 +491,7 @@ public class GamePlay : MonoBehaviour {
 		int score = namberStage*50;
 		scorePlayer += score;
 
-		OnShowText(pos,"+" + score.ToString(),36,new Color32(255,255,255,255));
+		OnShowText(pos,"+" + score.ToString(),36,Color.white);
 		OnShowParticle(objParticleBall,pos);
 		Destroy(ball);
 	}
@@ -502,7 +502,7 @@ public class GamePlay : MonoBehaviour {
 
 		int score = namberStage*50;
 		scorePlayer += score;
-		OnShowText(pos,"+" + score.ToString(),36,new Color32(255,255,255,255));
+		OnShowText(pos,"+" + score.ToString(),36,Color.white);
 		OnShowParticle(objParticleFreeze,pos);
 		Destroy(ball);
 	}
@@ -514,7 +514,7 @@ public class GamePlay : MonoBehaviour {
 		int score = namberStage*100;
 		scorePlayer += score;
 
-		OnShowText(pos,"+" + score.ToString(),36,new Color32(255,255,255,255));
+		OnShowText(pos,"+" + score.ToString(),36,Color.white);
 		OnShowParticle(objParticleBomb,pos);
 		Destroy(bomb);
 
@@ -666,7 +666,7 @@ public class GamePlay : MonoBehaviour {
 	}
 
 	void OnShowStage (string text) {
-		TextMesh gob = Instantiate(showStageText, new Vector3(0.0f,0.0f,0.0f), Quaternion.identity) as TextMesh;
+		TextMesh gob = Instantiate(showStageText, Vector3.zero, Quaternion.identity) as TextMesh;
 		gob.fontSize = 56;
 		gob.color = Color.white;
 		gob.text = text;
@@ -730,7 +730,7 @@ public class GamePlay : MonoBehaviour {
 	void OnShowGameOver () {
 		swPause = true;
 		swPingTimeGO = true;
-		OnShowText(new Vector3(0.0f,0.0f,0.0f),"GAME OVER",72,Color.white);
+		OnShowText(Vector3.zero,"GAME OVER",72,Color.white);
 	}
 
 	void OnGameOver () {

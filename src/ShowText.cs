@@ -14,13 +14,13 @@ public class ShowText : MonoBehaviour {
 	void Start () {
 		swAni = true;
 		textMesh = gameObject.GetComponent<TextMesh>();
-		textMesh.transform.localScale = new Vector3(0.0f,0.0f,0.0f);
+		textMesh.transform.localScale = Vector3.zero;
 	}
 
 	void Update () {	
 	
 		if (swAni) {
-			textMesh.transform.localScale += new Vector3(1.0f,1.0f,1.0f) * Time.deltaTime;
+			textMesh.transform.localScale += Vector3.one * Time.deltaTime;
 		}
 		 	
 		// timeShow only starts counting down once the text has grown past full size.

@@ -14,7 +14,7 @@ public class StartBall : MonoBehaviour {
 	void Update () {
 
 		if (transform.localScale.x <= 2.8f) {
-			transform.localScale += new Vector3(1.0f,1.0f,1.0f) * Time.deltaTime;
+			transform.localScale += Vector3.one * Time.deltaTime;
 			transform.Rotate(Vector3.right, 50 * Time.deltaTime, Space.World);
 		} 
 	}

@@ -68,7 +68,7 @@ public class StartGame : MonoBehaviour {
 				Destroy(hit.collider.gameObject);
 
 				// The effect is removed after 1 second, before the 1.1 second delay ends.
-				Destroy(Instantiate(objParticleBall,new Vector3(0.0f,0.0f,0.0f),Quaternion.identity),1.0f);
+				Destroy(Instantiate(objParticleBall,Vector3.zero,Quaternion.identity),1.0f);
 
 				swTimePing = true;
 			}

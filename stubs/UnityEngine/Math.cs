@@ -27,6 +27,8 @@ namespace UnityEngine {
 			this.z = z;
 		}
 
+		public static Vector3 zero => new Vector3(0.0f, 0.0f, 0.0f);
+		public static Vector3 one => new Vector3(1.0f, 1.0f, 1.0f);
 		public static Vector3 up => new Vector3(0.0f, 1.0f, 0.0f);
 		public static Vector3 right => new Vector3(1.0f, 0.0f, 0.0f);
 		public static Vector3 forward => new Vector3(0.0f, 0.0f, 1.0f);
