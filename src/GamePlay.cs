@@ -71,7 +71,7 @@ public class GamePlay : MonoBehaviour {
 	private GameSound scrGameSound;
 	public  Generator scrGenerator;
 
-	private int num;
+	private int numTouches;
 	public bool swVibration;
 
 	void Awake () {
@@ -117,13 +117,13 @@ public class GamePlay : MonoBehaviour {
 	void Update () {
 
 		// At most two touches are handled per frame; further fingers are ignored.
-		num = Mathf.Min (2, Input.touchCount);
-		for (int stouch = 0; stouch < num; stouch++) {
+		numTouches = Mathf.Min (2, Input.touchCount);
+		for (int i = 0; i < numTouches; i++) {
 			
-			if (!swPause && Input.touches[stouch].phase == TouchPhase.Began) {
+			if (!swPause && Input.touches[i].phase == TouchPhase.Began) {
 				RaycastHit hitT;
 				
-				Ray ray = Camera.main.ScreenPointToRay (Input.touches[stouch].position);
+				Ray ray = Camera.main.ScreenPointToRay (Input.touches[i].position);
 				if (Physics.Raycast (ray, out hitT, 1000.0f)) {
 					// Taps are routed by the object's name, so the Generator must keep spawned
 					// names equal to the prefab names and freezing must append "InFreeze".
@@ -659,17 +659,17 @@ public class GamePlay : MonoBehaviour {
 	}
 
 	void OnShowText (Vector3 pos, string text, int size, Color color) {
-		TextMesh gob = Instantiate(showText, pos, Quaternion.identity) as TextMesh;
-		gob.fontSize = size;
-		gob.color = color;
-		gob.text = text;
+		TextMesh textMesh = Instantiate(showText, pos, Quaternion.identity) as TextMesh;
+		textMesh.fontSize = size;
+		textMesh.color = color;
+		textMesh.text = text;
 	}
 
 	void OnShowStage (string text) {
-		TextMesh gob = Instantiate(showStageText, Vector3.zero, Quaternion.identity) as TextMesh;
-		gob.fontSize = 56;
-		gob.color = Color.white;
-		gob.text = text;
+		TextMesh textMesh = Instantiate(showStageText, Vector3.zero, Quaternion.identity) as TextMesh;
+		textMesh.fontSize = 56;
+		textMesh.color = Color.white;
+		textMesh.text = text;
 	}
 
 	void OnHideBalls () {
